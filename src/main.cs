@@ -15,12 +15,13 @@ namespace selvofen
             public static List<fc_pump_sale_combined> Retrieve(MySqlConnection connection, MySqlTransaction trans, string where_clause = null, int limit = 0)
             {
                 string what = "SELECT PumpSaleNumber,transdatetime,shiftnumber,unitname,Pump,Hose,Attendant,Cashier,MiniPOSCode,FuelType,UnitCost,Quantity,TotalCurr,TotaliserLiters,TotaliserCurrency,SaleType,salelineuniqueid,Updated,DayEndshiftnumber,fuelsalekey,calltime,dispstart,dispend,active_shift FROM (";
-                what += $"SELECT *,true as active_shift FROM fc_pump_sale WHERE fuelsalekey IS NOT NULL UNION ALL SELECT *,false as active_shift FROM fc_pump_sale_h WHERE fuelsalekey IS NOT NULL ORDER BY transdatetime desc";
+                what += $"SELECT *,true as active_shift FROM fc_pump_sale WHERE fuelsalekey IS NOT NULL UNION ALL SELECT *,false as active_shift FROM fc_pump_sale_h WHERE fuelsalekey IS NOT NULL";
                 what += ") AS A";
                 if (!string.IsNullOrEmpty(where_clause))
                 {
                     what +=  " WHERE " + where_clause;
                 }
+                what += " ORDER BY transdatetime desc";
 
                 if (limit > 0)
                 {
