@@ -37,28 +37,28 @@ namespace selvofen
                         {
                             fc_pump_sale_combined data = new fc_pump_sale_combined();
                             data.PumpSaleNumber = reader.GetUInt64(0);
-                            data.transdatetime = reader.IsDBNull(1) ? (DateTime?)null : reader.GetDateTime(1);
+                            data.transdatetime = reader.IsDBNull(1) ? null : reader.GetDateTime(1);
                             data.shiftnumber = reader.IsDBNull(2) ? null : reader.GetString(2);
                             data.unitname = reader.IsDBNull(3) ? null : reader.GetString(3);
-                            data.Pump = reader.IsDBNull(4) ? (byte?)null : reader.GetByte(4);
-                            data.Hose = reader.IsDBNull(5) ? (byte?)null : reader.GetByte(5);
+                            data.Pump = reader.IsDBNull(4) ? null : reader.GetByte(4);
+                            data.Hose = reader.IsDBNull(5) ? null : reader.GetByte(5);
                             data.Attendant = reader.IsDBNull(6) ? null : reader.GetString(6);
                             data.Cashier = reader.IsDBNull(7) ? null : reader.GetString(7);
                             data.MiniPOSCode = reader.IsDBNull(8) ? null : reader.GetString(8);
                             data.FuelType = reader.IsDBNull(9) ? null : reader.GetString(9);
-                            data.UnitCost = reader.IsDBNull(10) ? (decimal?)null : reader.GetDecimal(10);
-                            data.Quantity = reader.IsDBNull(11) ? (decimal?)null : reader.GetDecimal(11);
-                            data.TotalCurr = reader.IsDBNull(12) ? (decimal?)null : reader.GetDecimal(12);
+                            data.UnitCost = reader.IsDBNull(10) ? null : reader.GetDecimal(10);
+                            data.Quantity = reader.IsDBNull(11) ? null : reader.GetDecimal(11);
+                            data.TotalCurr = reader.IsDBNull(12) ? null : reader.GetDecimal(12);
                             data.TotaliserLiters = reader.IsDBNull(13) ? null : reader.GetString(13);
-                            data.TotaliserCurrency = reader.IsDBNull(14) ? (decimal?)null : reader.GetDecimal(14);
+                            data.TotaliserCurrency = reader.IsDBNull(14) ? null : reader.GetDecimal(14);
                             data.SaleType = reader.IsDBNull(15) ? null : reader.GetString(15);
                             data.salelineuniqueid = reader.IsDBNull(16) ? null : reader.GetString(16);
                             data.Updated = reader.IsDBNull(17) ? null : reader.GetString(17);
                             data.DayEndshiftnumber = reader.GetUInt32(18);
                             data.fuelsalekey = reader.IsDBNull(19) ? null : reader.GetString(19);
-                            data.calltime = reader.IsDBNull(20) ? (DateTime?)null : reader.GetDateTime(20);
-                            data.dispstart = reader.IsDBNull(21) ? (DateTime?)null : reader.GetDateTime(21);
-                            data.dispend = reader.IsDBNull(22) ? (DateTime?)null : reader.GetDateTime(22);
+                            data.calltime = reader.IsDBNull(20) ? null : reader.GetDateTime(20);
+                            data.dispstart = reader.IsDBNull(21) ? null : reader.GetDateTime(21);
+                            data.dispend = reader.IsDBNull(22) ? null : reader.GetDateTime(22);
                             data.active_shift = reader.GetBoolean(23);
                             result_data.Add(data);
                         }
