@@ -204,8 +204,8 @@ namespace selvofen
                                 TransactionListResponse tranlist_rsp = new TransactionListResponse();
                                 try
                                 {
-                                    MasterfuelDatabase testdb_request = new MasterfuelDatabase(tranlist_req.DatabaseHost, tranlist_req.DatabaseUsername, tranlist_req.DatabasePassword, tranlist_req.DatabasePort);
-                                    tranlist_rsp.Data = testdb_request.Retrieve();
+                                    MasterfuelDatabase tranlist_connection = new MasterfuelDatabase(tranlist_req.DatabaseHost, tranlist_req.DatabaseUsername, tranlist_req.DatabasePassword, tranlist_req.DatabasePort);
+                                    tranlist_rsp.Data = tranlist_connection.Retrieve();
                                     tranlist_rsp.Success = true;
                                 }
                                 catch (Exception ex)
@@ -222,8 +222,8 @@ namespace selvofen
                                 fc_pump_sale_combinedResponse fc_pump_sale_combined_rsp = new fc_pump_sale_combinedResponse();
                                 try
                                 {
-                                    MasterfuelDatabase testdb_request3 = new MasterfuelDatabase(fc_pump_sale_combined_req.DatabaseHost, fc_pump_sale_combined_req.DatabaseUsername, fc_pump_sale_combined_req.DatabasePassword, fc_pump_sale_combined_req.DatabasePort);
-                                    fc_pump_sale_combined_rsp.Data = testdb_request3.RetrieveFcPumpSaleCombined(fc_pump_sale_combined_req);
+                                    MasterfuelDatabase fc_pump_sale_combined_connection = new MasterfuelDatabase(fc_pump_sale_combined_req.DatabaseHost, fc_pump_sale_combined_req.DatabaseUsername, fc_pump_sale_combined_req.DatabasePassword, fc_pump_sale_combined_req.DatabasePort);
+                                    fc_pump_sale_combined_rsp.Data = fc_pump_sale_combined_connection.RetrieveFcPumpSaleCombined(fc_pump_sale_combined_req);
                                     fc_pump_sale_combined_rsp.Success = true;
                                 }
                                 catch (Exception ex)
@@ -240,8 +240,8 @@ namespace selvofen
                                 SettleTransactionResponse settletran_rsp = new SettleTransactionResponse();
                                 try
                                 {
-                                    MasterfuelDatabase settletran_request = new MasterfuelDatabase(settletran_req.DatabaseHost, settletran_req.DatabaseUsername, settletran_req.DatabasePassword, settletran_req.DatabasePort);
-                                    settletran_request.TransactionSettled(settletran_req.salelineuniqueid);
+                                    MasterfuelDatabase settletran_connection = new MasterfuelDatabase(settletran_req.DatabaseHost, settletran_req.DatabaseUsername, settletran_req.DatabasePassword, settletran_req.DatabasePort);
+                                    settletran_connection.TransactionSettled(settletran_req.salelineuniqueid);
                                     settletran_rsp.Success = true;
                                 }
                                 catch (Exception ex)
